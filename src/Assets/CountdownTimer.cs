@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class CountdownTimer : MonoBehaviour {
+	
+	private float ctStart;
+	private int ctDuration;
+	
+	public int GetTotalSeconds(){
+		return ctDuration;
+	}
+
+	public void ResetTimer(int seconds){
+		ctStart = Time.time;
+		ctDuration = seconds;
+	}
+
+	public int GetSecondsRemaning(){
+		//->(int) cast beacuse we eliminate the Decimal part of the value
+		int elapsed = (int)(Time.time - ctStart);
+		int isRemaning = ctDuration - elapsed;
+		return isRemaning;
+	}
+	
+	public float GetFractionSecondsRemning(){
+		float elapsed = (Time.time - ctStart);
+		float isRemaning = ctDuration - elapsed;
+		return isRemaning;
+	}
+
+	public float GetProportionTimeRemaning(){
+		float proportion = GetFractionSecondsRemning () / GetTotalSeconds ();
+		return proportion;
+	}
+}
