@@ -39,5 +39,8 @@ public class GameMaster : MonoBehaviour {
 	}
 
 	private void EndGame(){
+		if (Time.timeScale > 0) {
+			GetComponent<MenuActions> ().Pause ();
+		}
 	}
 }
