@@ -17,18 +17,15 @@ public class CountdownTimer : MonoBehaviour {
 	public int GetSecondsRemaning(){
 		//->(int) cast beacuse we eliminate the Decimal part of the value
 		int elapsed = (int)(Time.time - ctStart);
-		int isRemaning = ctDuration - elapsed;
-		return isRemaning;
+		return ctDuration - elapsed;
 	}
 	
 	public float GetFractionSecondsRemning(){
 		float elapsed = (Time.time - ctStart);
-		float isRemaning = ctDuration - elapsed;
-		return isRemaning;
+		return ctDuration - elapsed;
 	}
 
 	public float GetProportionTimeRemaning(){
-		float proportion = GetFractionSecondsRemning () / GetTotalSeconds ();
-		return proportion;
+		return GetFractionSecondsRemning () / GetTotalSeconds ();
 	}
 }

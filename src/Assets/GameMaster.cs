@@ -30,8 +30,7 @@ public class GameMaster : MonoBehaviour {
 
 	private float CountdownRemaning(){
 		float elapsed = Time.time - tStart;
-		float isRemaning = tDuration - elapsed;
-		return isRemaning;
+		return tDuration - elapsed;
 	}
 
 	private string LeadingZero(int n){
