@@ -26,13 +26,13 @@ public class GameTests {
 		move.gameObject.SendMessage("OnTriggerEnter2D", trap);
 		Input.axes["Horizontal"] = Input.axes["Vertical"] = -1;
 		Play(0.5f);
-		Assert.Equal(-2.121, move.rgb.velocity.x, 3);
+		Assert.Equal(-2.121, move.rb.velocity.x, 3);
 		Assert.Equal((1f, -1f, -1f), (move.anm.parameters["Side"], move.anm.parameters["UpDown"], move.transform.localScale.x));
 		move.gameObject.SendMessage("OnTriggerExit2D", trap);
 		Input.axes["Horizontal"] = 1;
 		Input.axes["Vertical"] = 0;
 		Play(0.5f);
-		Assert.Equal((5f, 1f), (move.rgb.velocity.x, move.transform.localScale.x));
+		Assert.Equal((5f, 1f), (move.rb.velocity.x, move.transform.localScale.x));
 	}
 
 	[Fact]

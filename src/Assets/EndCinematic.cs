@@ -10,7 +10,7 @@ public class EndCinematic : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.tag == "Exit") {
 			movement.controlDisabled = true;
-			movement.rgb.velocity = new Vector2(0,-5);
+			movement.rb.velocity = new Vector2(0,-5);
 			movement.anm.SetFloat("Side",0f);
 			movement.anm.SetFloat("UpDown",-1f);
 			StartCoroutine(AnimationPlay());

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Move_PLY : MonoBehaviour {
 	public bool controlDisabled;
 	[HideInInspector]
-	public Rigidbody2D rgb;
+	public Rigidbody2D rb;
 	[HideInInspector]
 	public Animator anm;
 	public float speed, timer;
@@ -13,7 +13,7 @@ public class Move_PLY : MonoBehaviour {
 	private float auxSpeed;
 
 	void Start () {
-		rgb = GetComponent<Rigidbody2D> ();
+		rb = GetComponent<Rigidbody2D> ();
 		anm = GetComponent<Animator> ();
 	}
 	
@@ -26,7 +26,7 @@ public class Move_PLY : MonoBehaviour {
 		float vertical = Input.GetAxis("Vertical");
 		anm.SetFloat("Side",Mathf.Abs(horizontal));
 		anm.SetFloat("UpDown",vertical);
-		rgb.velocity = new Vector2(horizontal,vertical).normalized * (speed-auxSpeed);
+		rb.velocity = new Vector2(horizontal,vertical).normalized * (speed-auxSpeed);
 			if (facingRight == true && horizontal < 0) {
 				Flip();
 			}
