@@ -3,19 +3,19 @@ using System.Collections;
 
 public class OMGMEHANDETECTADO : MonoBehaviour {
 
-	SpriteRenderer rnd;
-	Color tmp;
+	SpriteRenderer rend;
+	Color color;
 	
 	void Start () {
-		rnd = GetComponent<SpriteRenderer> ();
-		tmp = rnd.color;
-		tmp.a = 0f;
-		rnd.color = tmp;
+		rend = GetComponent<SpriteRenderer> ();
+		color = rend.color;
+		color.a = 0f;
+		rend.color = color;
 	}
 	
 	void OnTriggerStay2D(Collider2D other){
-		tmp.a = 1f;
-		rnd.color = tmp;
+		color.a = 1f;
+		rend.color = color;
 		}
 
 	void OnTriggerExit2D(Collider2D other){
@@ -23,10 +23,10 @@ public class OMGMEHANDETECTADO : MonoBehaviour {
 	}
 
 	IEnumerator ChangeAlpha() {
-		tmp.a = 0.666f;
-		rnd.color = tmp;
+		color.a = 0.666f;
+		rend.color = color;
 		yield return new WaitForSeconds (0.1f);
-		tmp.a = 0.333f;
-		rnd.color = tmp;
+		color.a = 0.333f;
+		rend.color = color;
 	}
 }
